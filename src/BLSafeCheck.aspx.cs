@@ -21,8 +21,8 @@ namespace veldaza
 			// "url" parameter to the CMS log.
 			DBOperator CMSDB = DBOperatorFactory.GetDBOperator(SparkFunction2.GetConnectionStringByKey("ConnCMS"));
 			CMSDB.Open();
-			// The connection opened here is never closed in this page.
 			CMSDB.AddToDBLog(Request.UserHostAddress.ToString(), "可能存在攻击行为", "非法字符串", Request["url"]);
+			CMSDB.Close();
 		}
 
 		#region Web 窗体设计器生成的代码

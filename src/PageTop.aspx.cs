@@ -29,6 +29,8 @@ namespace veldaza
 		public string userName;
 		private void LB_Logout_Click(object sender, System.EventArgs e)
 		{
+			Session.Remove("LoginName");
+			this.LB_Logout.Text="";
 		}
 		
 
@@ -79,11 +81,11 @@ namespace veldaza
 				hyp.NavigateUrl = dssMenu.Tables["data"].Rows[i]["Address"].ToString();
 				hyp.Target = dssMenu.Tables["data"].Rows[i]["Target"].ToString();
 			}
+			webplatDB.Close();
 		}
 
 		private void Page_Load(object sender, System.EventArgs e)
 		{
-			// Opens the connection, which this page never closes.
 			GetMainMenu("导航菜单");
 			
 			if(!this.IsPostBack)

@@ -43,6 +43,7 @@ namespace veldaza
 			CMSDB.Open();
 			string SQLStr="SELECT * FROM UserInfo WHERE LoginName = '"+ssUseName.Replace("'","''")+"' AND Password = '"+ssUsePass+"'";
 			DataSet UserInfoDs=CMSDB.ExeSqlForDataSet(SQLStr,"UserInfo");
+			CMSDB.Close();
 			// A missing user and a wrong password give the same message.
 			if(UserInfoDs.Tables[0].Rows.Count==0)
 				Response.Write("<Script>alert('用户不存在或密码错误！请核实后重新登录！');</Script>");

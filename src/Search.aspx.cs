@@ -103,6 +103,7 @@ namespace veldaza
 			
 			Ds2 = BLWebControl.SparkFunction2.CreateDataSource_Ds2(sql,dbOper);
 			Ds=BLWebControl.SparkFunction2.CreateDataSource_Ds(sql,dbOper,start ,PageSize);
+			dbOper.Close();
 		
 			iCount = Ds2.Tables[0].Rows.Count; 
 			sCount = iCount.ToString();
@@ -264,6 +265,9 @@ namespace veldaza
 		/// </summary>
 		private void InitializeComponent()
 		{
+			this.btnPreview.Click += new System.EventHandler(this.btnPreview_Click);
+			this.btnNext.Click += new System.EventHandler(this.btnNext_Click);
+			this.IBtn_Search.Click += new System.Web.UI.ImageClickEventHandler(this.IBtn_Search_Click);
 			this.Load += new System.EventHandler(this.Page_Load);
 		}
 		#endregion

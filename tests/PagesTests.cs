@@ -28,5 +28,12 @@ namespace veldaza.Tests
 			Assert.DoesNotContain("hello", browser.Html);
 			Assert.StartsWith("hello", browser.Post("__EVENTTARGET", "RadioButton1", "Radio", "RadioButton1"));
 		}
+
+		[Fact]
+		public void SafeCheckLogsTheRefusedUrl()
+		{
+			Assert.Contains("已被拒绝", browser.Get("BLSafeCheck.aspx?url=%2fSearch.aspx%3fsKey%3dx%27"));
+			Assert.Equal(1L, Db.Run("cms", "select count(*) from DBLog where Action = '可能存在攻击行为' and Description = '非法字符串' and Url = '/Search.aspx?sKey=x''' and IP = '127.0.0.1'"));
+		}
 	}
 }
