@@ -57,6 +57,7 @@ namespace veldaza
 				DL_SSDW.SelectedValue = _infotype; 
 			}
 			#endregion
+			WebPlatDB.Close();
 	
 		}
 

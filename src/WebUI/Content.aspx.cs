@@ -35,7 +35,7 @@ namespace veldaza.WebUI
 		}
 		private void BindData()
 		{
-			// The connection is not closed here. webConn is unused.
+			// webConn is unused.
 			DBOperator webDB =Globals.CreateOperator();
 			string webConn = Globals.GetCMSConnection();
 
@@ -46,6 +46,7 @@ namespace veldaza.WebUI
 				SQLStr+=string.Format(" and InfoType = '{0}'",Request["InfoType"].ToString().Replace("'","''"));
 			SQLStr+=" order by info_fabushijian desc";
 			DataSet ds = webDB.ExeSqlForDataSet(SQLStr,"contents");
+			webDB.Close();
 			// With no match, a prompt is shown and title stays null.
 			if(ds==null || ds.Tables.Count==0 || ds.Tables[0].Rows.Count==0)
 				neiRong="请在后台添加相应的内容。";
