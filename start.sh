@@ -32,6 +32,8 @@ http {
 	server {
 		listen 127.0.0.1:$port;
 		root $site;
+		# Mono sends no charset with its pages, which are UTF-8.
+		charset utf-8;
 		# The site names its WebUI folder also as webui; the file system tells the two apart.
 		rewrite ^/webui/(.*)$ /WebUI/\$1;
 		location / {
