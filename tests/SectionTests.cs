@@ -50,8 +50,7 @@ namespace veldaza.Tests
 		[Fact]
 		public void LoginChecksTheUserThenTheTopBarLogsOut()
 		{
-			Db.Run("cms", "insert into UserInfo(LoginName, Password, UserVerify, UserType, UserEndTime) values('zhang', md5('mima'), '通过审核', 'A', now() + interval '1 day'), ('old', md5('mima'), '通过审核', 'A', now()), ('new', md5('mima'), '未审核', 'A', now() + interval '1 day')");
-			Db.Run("cms", "update UserInfo set Password = upper(Password)");
+			Db.Run("cms", "insert into UserInfo(LoginName, Password, UserVerify, UserType, UserEndTime) values('zhang', upper(md5('mima')), '通过审核', 'A', now() + interval '1 day'), ('old', upper(md5('mima')), '通过审核', 'A', now()), ('new', upper(md5('mima')), '未审核', 'A', now() + interval '1 day')");
 			int root = (int)Db.Run("cms", "select NodeId from SiteLeftMenu where NodeName = '导航菜单'");
 			Db.Node(root, "网站首页", "", "Index.aspx");
 			Assert.Contains("href=\"Index.aspx\" target=\"main\">网站首页</a>", browser.Get("PageTop.aspx"));
