@@ -46,12 +46,15 @@ namespace veldaza.Tests
 			Assert.Empty(Titles(browser.Post("DropDownList1", "ZZBZ_2", "TB_info_biaoti", "标准", "info_zuozhe", "王", "btnSubmit.x", "1", "btnSubmit.y", "1")));
 		}
 
-		static string[] Titles(string html)
+		static string[] Titles(string html) => Found(html, "target=\"_blank\">(标准.)</a>");
+
+		// The first group of each match of pattern, in order.
+		static string[] Found(string html, string pattern)
 		{
-			var titles = new System.Collections.Generic.List<string>();
-			foreach (Match m in Regex.Matches(html, "target=\"_blank\">(标准.)</a>"))
-				titles.Add(m.Groups[1].Value);
-			return titles.ToArray();
+			var found = new System.Collections.Generic.List<string>();
+			foreach (Match m in Regex.Matches(html, pattern))
+				found.Add(m.Groups[1].Value);
+			return found.ToArray();
 		}
 
 		[Fact]
@@ -69,13 +72,7 @@ namespace veldaza.Tests
 			Assert.Equal(new[] { "申请表", "申请说明" }, Files(browser.Post("TB_FileName", "申请", "DL_SSDW", "", "IB_Shearch.x", "1", "IB_Shearch.y", "1")));
 		}
 
-		static string[] Files(string html)
-		{
-			var files = new System.Collections.Generic.List<string>();
-			foreach (Match m in Regex.Matches(html, "<td>(申请表|审批表|申请说明)</td>"))
-				files.Add(m.Groups[1].Value);
-			return files.ToArray();
-		}
+		static string[] Files(string html) => Found(html, "<td>(申请表|审批表|申请说明)</td>");
 
 		[Fact]
 		public void CreditListMergesSixFeedsNewestFirst()
