@@ -17,9 +17,14 @@ namespace veldaza
 		{
 			DBOperator WebPlatDB = CreateOperator();
 			string SQLStr=String.Format("select typename from d_infotype where infotype='{0}'",(sType ?? "").Replace("'","''"));
-			string sText=WebPlatDB.ExeSqlForString(SQLStr);
-			WebPlatDB.Close();
-			return sText;
+			try
+			{
+				return WebPlatDB.ExeSqlForString(SQLStr);
+			}
+			finally
+			{
+				WebPlatDB.Close();
+			}
 		}
 
 		/// <summary>

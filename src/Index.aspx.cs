@@ -119,19 +119,25 @@ namespace veldaza
 		{
 			///数据绑定
 			BLWebControl.DBOperator dbOper = Globals.CreateOperator();
-			//通知公告
-			this.NoticeGrid.DataSource = BLWebControl.SparkFunction2.CreateDataSource("select * from v_index_tzgg",dbOper);
-			this.NoticeGrid.DataBind();
-			//发布的最新文件
-			this.LatestFilesGrid.DataSource = BLWebControl.SparkFunction2.CreateDataSource("select  * from v_index_zxwj",dbOper);
-			this.LatestFilesGrid.DataBind();
-			//业务办理
-			this.DataGrid_BGT.DataSource = BLWebControl.SparkFunction2.CreateDataSource("select  * from v_index_bgt",dbOper);
-			this.DataGrid_BGT.DataBind();
-			//企业查询
-			this.EnterpriseQueryGrid.DataSource = BLWebControl.SparkFunction2.CreateDataSource("select * from v_index_qycx",dbOper);
-			this.EnterpriseQueryGrid.DataBind();
-			dbOper.Close();
+			try
+			{
+				//通知公告
+				this.NoticeGrid.DataSource = BLWebControl.SparkFunction2.CreateDataSource("select * from v_index_tzgg",dbOper);
+				this.NoticeGrid.DataBind();
+				//发布的最新文件
+				this.LatestFilesGrid.DataSource = BLWebControl.SparkFunction2.CreateDataSource("select  * from v_index_zxwj",dbOper);
+				this.LatestFilesGrid.DataBind();
+				//业务办理
+				this.DataGrid_BGT.DataSource = BLWebControl.SparkFunction2.CreateDataSource("select  * from v_index_bgt",dbOper);
+				this.DataGrid_BGT.DataBind();
+				//企业查询
+				this.EnterpriseQueryGrid.DataSource = BLWebControl.SparkFunction2.CreateDataSource("select * from v_index_qycx",dbOper);
+				this.EnterpriseQueryGrid.DataBind();
+			}
+			finally
+			{
+				dbOper.Close();
+			}
 		}
 		#endregion
 		#region Web 窗体设计器生成的代码
