@@ -29,12 +29,12 @@ namespace veldaza
 		}
 
 		/// <summary>
-		/// Closes the connection that Page_Load opened. If Page_Load failed before assigning
-		/// SCICDB, this throws on null.
+		/// Closes the connection that Page_Load opened, if Page_Load got as far as assigning SCICDB.
 		/// </summary>
 		private void Page_Unload(object sender, System.EventArgs e)
 		{
-			SCICDB.Close();
+			if(SCICDB!=null)
+				SCICDB.Close();
 		}
 		private void Page_Load(object sender, System.EventArgs e)
 		{
