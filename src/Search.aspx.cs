@@ -59,6 +59,11 @@ namespace veldaza
 			}
 			lblPageNum.Text = PageCount.ToString() ;
 			ViewState["PageCount"] = PageCount ;	
+			// DataBinds ran before PageCount was known: the last page has no next page.
+			if(CurrentPage >= PageCount - 1)
+			{
+				btnNext.Enabled = false;
+			}
 		}
 		//计算记录总数
 		public int CalculateRecord()
