@@ -21,65 +21,6 @@ namespace veldaza
 		}
 		private void Page_Load(object sender, System.EventArgs e)
 		{
-			if(RouteTable.MenuRoutes==null)
-			{
-			System.Collections.Hashtable TempDic=new System.Collections.Hashtable(108, 0.5F);
-			TempDic.Add("SEARCH",0);
-			TempDic.Add("CXZL",1);
-			TempDic.Add("CXZLMORE",2);
-			TempDic.Add("ENTERP_FJQY",3);
-			TempDic.Add("ENTERP_SZQY",4);
-			TempDic.Add("ENTERP_JLQY",5);
-			TempDic.Add("ENTERP_KCQY",6);
-			TempDic.Add("ENTERP_SJQY",7);
-			TempDic.Add("ENTERP_ZJZX",8);
-			TempDic.Add("ENTERP_ZBDL",9);
-			TempDic.Add("ENTERP_JCJG",10);
-			TempDic.Add("ENTERP_FCQY",11);
-			TempDic.Add("ENTERP_YLLH",12);
-			TempDic.Add("PEOPLE_XMJL",13);
-			TempDic.Add("PEOPLE_ZBDL",14);
-			TempDic.Add("PEOPLE_ZCJL",15);
-			TempDic.Add("PEOPLE_ZCJG",16);
-			TempDic.Add("PEOPLE_ZCZJ",17);
-			TempDic.Add("PEOPLE_ZCJZ",18);
-			TempDic.Add("PEOPLE_JSRY",19);
-			TempDic.Add("PEOPLE_GLRY",20);
-			TempDic.Add("PEOPLE_ZPJL",21);
-			TempDic.Add("PYPJ",22);
-			TempDic.Add("XZCF",23);
-			TempDic.Add("ZLSG",24);
-			TempDic.Add("AQSG",25);
-			TempDic.Add("QYRY",26);
-			TempDic.Add("QYBL",27);
-			TempDic.Add("CXXM",28);
-			TempDic.Add("ZBGG",29);
-			TempDic.Add("ZJZL",30);
-			TempDic.Add("ZBXX",31);
-			TempDic.Add("SGXKZ",32);
-			TempDic.Add("DEPT_JBGS",33);
-			TempDic.Add("DEPT_ZBB",34);
-			TempDic.Add("DEPT_JGK",35);
-			TempDic.Add("DEPT_SZK",36);
-			TempDic.Add("DEPT_CZK",37);
-			TempDic.Add("DEPT_LHK",38);
-			TempDic.Add("DEPT_CQB",39);
-			TempDic.Add("DEPT_FCK",40);
-			TempDic.Add("DEPT_TSZX",41);
-			TempDic.Add("DEPT_JCDD",42);
-			TempDic.Add("DEPT_AJZ",43);
-			TempDic.Add("DEPT_RQB",44);
-			TempDic.Add("DEPT_JSB",45);
-			TempDic.Add("DEPT_ZJC",46);
-			TempDic.Add("DEPT_ZJZ",47);
-			TempDic.Add("DEPT_ZGS",48);
-			TempDic.Add("DEPT_SZXH",49);
-			TempDic.Add("DEPT_JZYXH",50);
-			TempDic.Add("DEPT_ZSXH",51);
-			TempDic.Add("DEPT_JLXH",52);
-			TempDic.Add("DEPT_ZTBXH",53);
-			RouteTable.MenuRoutes=TempDic;
-			}
 			this.virtualPath=BLWebControl.SCICFunction.GetVirtualPath();
 			// 在此处放置用户代码以初始化页面
 			if(Request["DO"] != null )
@@ -91,242 +32,241 @@ namespace veldaza
 					BLWebControl.DataFormat.GotoSafePage(this.Page);
 					Response.End();
 				}
-				object routeIndex = RouteTable.MenuRoutes[sDO];
-				switch(routeIndex == null ? -1 : (int)routeIndex)
+				switch(sDO)
 				{
-					case 0:
+					case "SEARCH":
 					iframe_url = "Content/Content_Search.Aspx?From=List";
 					break;
 
-					case 1:
+					case "CXZL":
 					iframe_url = "public/Cxzl.htm";
 					break;
 
-					case 2:
+					case "CXZLMORE":
 					iframe_url = "public/Cxzl_List.aspx";
 					break;
 
-					case 3:
+					case "ENTERP_FJQY":
 					iframe_url = "EntPerson/QyAndRy/Page/Qyjbqk_List.aspx?QYTYPE=FJQY&OPERATETYPE=VIEW";
 					break;
 
-					case 4:
+					case "ENTERP_SZQY":
 					iframe_url = "EntPerson/QyAndRy/Page/Qyjbqk_List.aspx?QYTYPE=SZQY&OPERATETYPE=VIEW";
 					break;
 
-					case 5:
+					case "ENTERP_JLQY":
 					iframe_url = "EntPerson/QyAndRy/Page/Qyjbqk_List.aspx?QYTYPE=JLQY&OPERATETYPE=VIEW";
 					break;
 
-					case 6:
+					case "ENTERP_KCQY":
 					iframe_url = "EntPerson/QyAndRy/Page/Qyjbqk_List.aspx?QYTYPE=KCQY&OPERATETYPE=VIEW";
 					break;
 
-					case 7:
+					case "ENTERP_SJQY":
 					iframe_url = "EntPerson/QyAndRy/Page/Qyjbqk_List.aspx?QYTYPE=SJQY&OPERATETYPE=VIEW";
 					break;
 
-					case 8:
+					case "ENTERP_ZJZX":
 					iframe_url = "EntPerson/QyAndRy/Page/Qyjbqk_List.aspx?QYTYPE=ZJZX&OPERATETYPE=VIEW";
 					break;
 
-					case 9:
+					case "ENTERP_ZBDL":
 					iframe_url = "EntPerson/QyAndRy/Page/Qyjbqk_List.aspx?QYTYPE=ZBDL&OPERATETYPE=VIEW";
 					break;
 
-					case 10:
+					case "ENTERP_JCJG":
 					iframe_url = "EntPerson/QyAndRy/Page/Qyjbqk_List.aspx?QYTYPE=JCJG&OPERATETYPE=VIEW";
 					break;
 
-					case 11:
+					case "ENTERP_FCQY":
 					iframe_url = "EntPerson/QyAndRy/Page/Qyjbqk_List.aspx?QYTYPE=FCQY&OPERATETYPE=VIEW";
 					break;
 
-					case 12:
+					case "ENTERP_YLLH":
 					iframe_url = "EntPerson/QyAndRy/Page/Qyjbqk_List.aspx?QYTYPE=YLLH&OPERATETYPE=VIEW";
 					break;
 
-					case 13:
+					case "PEOPLE_XMJL":
 					iframe_url = "EntPerson/QyAndRy/Page/Ryjbqk_List.aspx?RYTYPE=XMJL&OPERATETYPE=VIEW";
 					break;
 
-					case 14:
+					case "PEOPLE_ZBDL":
 					iframe_url = "EntPerson/QyAndRy/Page/Ryjbqk_List.aspx?RYTYPE=DLRY&OPERATETYPE=VIEW";
 					break;
 
-					case 15:
+					case "PEOPLE_ZCJL":
 					iframe_url = "EntPerson/QyAndRy/Page/Ryjbqk_List.aspx?RYTYPE=ZCJL&OPERATETYPE=VIEW";
 					break;
 
-					case 16:
+					case "PEOPLE_ZCJG":
 					iframe_url = "EntPerson/QyAndRy/Page/Ryjbqk_List.aspx?RYTYPE=ZCJG&OPERATETYPE=VIEW";
 					break;
 
-					case 17:
+					case "PEOPLE_ZCZJ":
 					iframe_url = "EntPerson/QyAndRy/Page/Ryjbqk_List.aspx?RYTYPE=ZCZJ&OPERATETYPE=VIEW";
 					break;
 
-					case 18:
+					case "PEOPLE_ZCJZ":
 					iframe_url = "EntPerson/QyAndRy/Page/Ryjbqk_List.aspx?RYTYPE=ZCJZ&OPERATETYPE=VIEW";
 					break;
 
-					case 19:
+					case "PEOPLE_JSRY":
 					iframe_url = "EntPerson/QyAndRy/Page/Ryjbqk_List.aspx?RYTYPE=JSRY&OPERATETYPE=VIEW";
 					break;
 
-					case 20:
+					case "PEOPLE_GLRY":
 					iframe_url = "EntPerson/QyAndRy/Page/Ryjbqk_List.aspx?RYTYPE=GLRY&OPERATETYPE=VIEW";
 					break;
 
-					case 21:
+					case "PEOPLE_ZPJL":
 					iframe_url = "EntPerson/QyAndRy/Page/Ryjbqk_List.aspx?RYTYPE=ZPJL&OPERATETYPE=VIEW";
 					break;
 
-					case 22:
+					case "PYPJ":
 					iframe_url = "EntPerson/Cxxm/Page/Pjpy_ListView.aspx";
 					break;
 
-					case 23:
+					case "XZCF":
 					iframe_url = "EntPerson/Cxxm/Page/Xzcf_ListView.aspx";
 					break;
 
-					case 24:
+					case "ZLSG":
 					iframe_url = "EntPerson/Cxxm/Page/Zlsg_ListView.aspx";
 					break;
 
-					case 25:
+					case "AQSG":
 					iframe_url = "EntPerson/Cxxm/Page/Aqsg_ListView.aspx";
 					break;
 
-					case 26:
+					case "QYRY":
 					iframe_url = "EntPerson/Cxxm/Page/PjpyQy_ListView.aspx";
 					break;
 
-					case 27:
+					case "QYBL":
 					iframe_url = "EntPerson/Cxxm/Page/XzcfQy_ListView.aspx";
 					break;
 
-					case 28:
+					case "CXXM":
 					iframe_url = "EntPerson/Cxxm/Page/Cxxm_ListView.aspx";
 					break;
 
-					case 29:
+					case "ZBGG":
 					iframe_url = "Project/Proj_Zbgg/Zbgg_List.aspx?MODULECODE=ZBGG";
 					break;
 
-					case 30:
+					case "ZJZL":
 					iframe_url = "/webui/Content.aspx?Text=机构简介&InfoType=ZJZL_JJ";
 					break;
 
-					case 31:
+					case "ZBXX":
 					iframe_url = "Project/Proj_Zbxx/Zbxx_List.aspx?MODULECODE=ZBXX";
 					break;
 
-					case 32:
+					case "SGXKZ":
 					iframe_url = "/webui/Content.aspx?Text=建筑工程施工许可流程图&InfoType=SGXKZ_LC";
 					break;
 
-					case 33:
+					case "DEPT_JBGS":
 					iframe_url = "OnlineOffice/Dept/DeptInfo.aspx?DeptCode=DEPT_JBGS";
 					break;
 				
 
-					case 34:
+					case "DEPT_ZBB":
 					iframe_url = "OnlineOffice/Dept/DeptInfo.aspx?DeptCode=DEPT_ZBB";
 					break;
 				
 
-					case 35:
+					case "DEPT_JGK":
 					iframe_url = "OnlineOffice/Dept/DeptInfo.aspx?DeptCode=DEPT_JGK";
 					break;
 				
 
-					case 36:
+					case "DEPT_SZK":
 					iframe_url = "OnlineOffice/Dept/DeptInfo.aspx?DeptCode=DEPT_SZK";
 					break;
 				
 
-					case 37:
+					case "DEPT_CZK":
 					iframe_url = "OnlineOffice/Dept/DeptInfo.aspx?DeptCode=DEPT_CZK";
 					break;
 				
 
-					case 38:
+					case "DEPT_LHK":
 					iframe_url = "OnlineOffice/Dept/DeptInfo.aspx?DeptCode=DEPT_LHK";
 					break;
 				
 
-					case 39:
+					case "DEPT_CQB":
 					iframe_url = "OnlineOffice/Dept/DeptInfo.aspx?DeptCode=DEPT_CQB";
 					break;
 				
 
-					case 40:
+					case "DEPT_FCK":
 					iframe_url = "OnlineOffice/Dept/DeptInfo.aspx?DeptCode=DEPT_FCK";
 					break;
 				
 
-					case 41:
+					case "DEPT_TSZX":
 					iframe_url = "OnlineOffice/Dept/DeptInfo.aspx?DeptCode=DEPT_TSZX";
 					break;
 				
 
-					case 42:
+					case "DEPT_JCDD":
 					iframe_url = "OnlineOffice/Dept/DeptInfo.aspx?DeptCode=DEPT_JCDD";
 					break;
 				
 
-					case 43:
+					case "DEPT_AJZ":
 					iframe_url = "OnlineOffice/Dept/DeptInfo.aspx?DeptCode=DEPT_AJZ";
 					break;
 				
 
-					case 44:
+					case "DEPT_RQB":
 					iframe_url = "OnlineOffice/Dept/DeptInfo.aspx?DeptCode=DEPT_RQB";
 					break;
 				
 
-					case 45:
+					case "DEPT_JSB":
 					iframe_url = "OnlineOffice/Dept/DeptInfo.aspx?DeptCode=DEPT_JSB";
 					break;
 				
 
-					case 46:
+					case "DEPT_ZJC":
 					iframe_url = "OnlineOffice/Dept/DeptInfo.aspx?DeptCode=DEPT_ZJC";
 					break;
 				
 
-					case 47:
+					case "DEPT_ZJZ":
 					iframe_url = "OnlineOffice/Dept/DeptInfo.aspx?DeptCode=DEPT_ZJZ";
 					break;
 				
 
-					case 48:
+					case "DEPT_ZGS":
 					iframe_url = "OnlineOffice/Dept/DeptInfo.aspx?DeptCode=DEPT_ZGS";
 					break;
 				
 
-					case 49:
+					case "DEPT_SZXH":
 					iframe_url = "OnlineOffice/Dept/DeptInfo.aspx?DeptCode=DEPT_SZXH";
 					break;
 				
 
-					case 50:
+					case "DEPT_JZYXH":
 					iframe_url = "OnlineOffice/Dept/DeptInfo.aspx?DeptCode=DEPT_JZYXH";
 					break;
 				
 
-					case 51:
+					case "DEPT_ZSXH":
 					iframe_url = "OnlineOffice/Dept/DeptInfo.aspx?DeptCode=DEPT_ZSXH";
 					break;
 				
 
-					case 52:
+					case "DEPT_JLXH":
 					iframe_url = "OnlineOffice/Dept/DeptInfo.aspx?DeptCode=DEPT_JLXH";
 					break;
 				
 
-					case 53:
+					case "DEPT_ZTBXH":
 					iframe_url = "OnlineOffice/Dept/DeptInfo.aspx?DeptCode=DEPT_ZTBXH";
 					break;
 					
@@ -361,8 +301,4 @@ namespace veldaza
 		}
 		#endregion
 	}
-}
-internal class RouteTable {
-    internal static System.Collections.Hashtable MenuRoutes;
-
 }
