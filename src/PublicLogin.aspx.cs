@@ -66,8 +66,7 @@ namespace veldaza
 					// Only users whose status is exactly "通过审核" may log in.
 					if(TempUserVerify=="通过审核")
 					{
-						System.Object logName = TempLoginName;
-						System.Web.HttpContext.Current.Session.Add("LoginName",logName);
+						System.Web.HttpContext.Current.Session.Add("LoginName",TempLoginName);
 						// Refreshes the top frame of the opener window when the opener is the
 						// index page.
 						string script="<script>if (opener.document != null && opener.document.body.id == 'Index') opener.document.frames.PageTop.location='PageTop.aspx';</script>";
