@@ -35,9 +35,7 @@ namespace veldaza.WebUI
 		}
 		private void BindData()
 		{
-			// webConn is unused.
 			DBOperator webDB =Globals.CreateOperator();
-			string webConn = Globals.GetCMSConnection();
 
 			// Takes the newest published content with this exact title, optionally narrowed by
 			// InfoType.
