@@ -21,15 +21,15 @@ namespace veldaza.WebUI
 			// only contents with an empty title.
 			if(Request["text"]!=null && Request["text"].ToString()!="")
 			{
-				_type = Request["text"].ToString();
-				if(!BLWebControl.DataFormat.CheckSafeRequest(_type))
+				_text = Request["text"].ToString();
+				if(!BLWebControl.DataFormat.CheckSafeRequest(_text))
 				{
 					BLWebControl.DataFormat.GotoSafePage(this.Page);
 					Response.End();
 				}
 			}
 			else
-				_type="";
+				_text="";
 			BindData();
 	
 		}
@@ -39,7 +39,7 @@ namespace veldaza.WebUI
 
 			// Takes the newest published content with this exact title, optionally narrowed by
 			// InfoType.
-			string SQLStr = "select top 1 * from contents where info_status=1 and info_biaoti='" + _type.Replace("'","''") + "'";
+			string SQLStr = "select top 1 * from contents where info_status=1 and info_biaoti='" + _text.Replace("'","''") + "'";
 			if(Request["InfoType"]!=null && Request["InfoType"].ToString()!="")
 				SQLStr+=string.Format(" and InfoType = '{0}'",Request["InfoType"].ToString().Replace("'","''"));
 			SQLStr+=" order by info_fabushijian desc";
@@ -77,6 +77,6 @@ namespace veldaza.WebUI
 		public string neiRong;
 
 		public string title;
-		private string _type="";
+		private string _text="";
 	}
 }
